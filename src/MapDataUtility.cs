@@ -1,0 +1,9 @@
+namespace MapScene
+{
+	public class MapDataUtility
+	{
+		public class ParseData
+		{
+		}
+	}
+}

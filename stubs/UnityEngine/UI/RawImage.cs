@@ -1,0 +1,8 @@
+// Plain stand-in for the Unity engine, so that the game's scripts build and run without Unity.
+namespace UnityEngine.UI
+{
+	public class RawImage : MonoBehaviour
+	{
+		public Texture texture;
+	}
+}
