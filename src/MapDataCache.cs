@@ -605,7 +605,7 @@ namespace MapScene
 		}
 		/// <summary>
 		/// Breadth-first search: d[i] holds the tiles i steps from pm, up to 30 layers. Both ids
-		/// must be keys in smap.
+		/// must be keys in smap. Empty when em is not reached within 30 layers.
 		/// </summary>
 		public List<MapData> Dikstra(Dictionary<int, MapData> smap, int pm, int em, int pfl, int efl)
 		{
@@ -620,7 +620,7 @@ namespace MapScene
 						d.Add(0, new List<MapData>() { p });
 						k.Add(p.id);
 						bool cok = false;
-						for (int i = 0; i < 30; i++) {
+						for (int i = 0; i < 30 && d.ContainsKey(i); i++) {
 							var md = d[i];
 							for (int j = 0; j < md.Count; j++) {
 								for (int w = 0; w < 4; w++) {
@@ -648,6 +648,7 @@ namespace MapScene
 							}
 
 						}
+						if (!cok) return l;
 						// Walks back from e one layer at a time through e's own links. The
 						// predecessor is only found when links between tiles go both ways.
 						l.Add(e);
