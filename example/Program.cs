@@ -24,8 +24,8 @@ for (int row = 1; row <= 3; row++) {
 tiles.Add(new MapData { id = 20305, idfloor = 2, admin = 1 });
 tiles.Find(t => t.id == 10101).admin = 2;
 tiles.Find(t => t.id == 10305).dominion = -1;
+int[] step = { -100, 1, 100, -1 };
 foreach (var t in tiles) {
-	int[] step = { -100, 1, 100, -1 };
 	for (int r = 0; r < 4; r++) {
 		if (tiles.Exists(n => n.id == t.id + step[r] && n.idfloor == t.idfloor)) t.link[r] = t.id + step[r];
 	}
