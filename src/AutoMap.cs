@@ -31,7 +31,7 @@ namespace MapScene
 		/// </summary>
 		void Start()
 		{
-			_mapsImage = new Texture2D(500, 500, TextureFormat.ARGB32, false);
+			_mapsImage = new Texture2D(500, 500, TextureFormat.RGBA32, false);
 			_mapsImage.name = "maps";
 			var _imageBase = _mapsImage.GetPixelData<Color32>(0);
 			for (int i = 0; i < _imageBase.Length; i++) _imageBase[i] = new Color32(0, 0, 0, 0);
@@ -122,10 +122,12 @@ namespace MapScene
 		}
 		/// <summary>
 		/// Directions 0 to 3 draw the row before, the column after, the row after and the column
-		/// before the box. These pixels lie just outside the box.
+		/// before the box. These pixels lie just outside the box, so an edge past the texture's
+		/// border is not drawn.
 		/// </summary>
 		private void DrawLine(Unity.Collections.NativeArray<Color32> p, int x, int y, int rt, int ln = 500, int n = 5)
 		{
+			if ((rt == 0 && y < 1) || (rt == 1 && x + n >= ln) || (rt == 2 && (y + n) * ln >= p.Length) || (rt == 3 && x < 1)) return;
 			for (int i = 0; i < n; i++) {
 				int nm = 0;
 				switch (rt) {

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Reflection;
 using DataSet;
 using MapScene;
@@ -52,6 +53,16 @@ public class AutoMapTests
 		Assert.Equal(Town, At(5, 5));
 		Assert.Equal(Town, At(10, 5));
 		Assert.Equal(Clear, At(10, 10));
+
+		// Walls on the texture's border are not drawn, nor wrapped onto the next or last row.
+		var corners = new List<MapData>();
+		foreach (int id in new[] { 30000, 30599, 39999 }) corners.Add(new MapData { id = id, idfloor = 3, admin = 1 });
+		map.SetMapBaseDraw(corners, 3, 30000);
+		Assert.Equal(Field, At(0, 0));
+		Assert.Equal(Field, At(499, 499));
+		Assert.Equal(Edge, At(494, 25));
+		Assert.Equal(Clear, At(499, 0));
+		Assert.Equal(Clear, At(0, 26));
 
 		map.SetMapPosition(10305);
 		Assert.Equal((-82f, 52f), (content.anchoredPosition.x, content.anchoredPosition.y));

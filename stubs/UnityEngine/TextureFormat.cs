@@ -3,6 +3,6 @@ namespace UnityEngine
 {
 	public enum TextureFormat
 	{
-		ARGB32,
+		RGBA32,
 	}
 }
