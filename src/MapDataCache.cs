@@ -49,8 +49,7 @@ namespace MapScene
 		{
 			_dat.Clear();
 			foreach (var g in m) {
-				MapDataCaches temp = new MapDataCaches(g);
-				_dat.Add(temp);
+				_dat.Add(new MapDataCaches(g));
 			}
 			UIDatas.Reset();
 		}
