@@ -75,10 +75,9 @@ namespace MapScene
 							// pixel x 25, y 15.
 							int mx = d.id % 10000 / 100;
 							int my = d.id % 10000 % 100;
-							int ad = d.admin;
 							int dx = my * 5;
 							int dy = mx * 5;
-							DrawBox(_imageBase, _autoImage.colors[ad], dx, dy, 500, 5);
+							DrawBox(_imageBase, _autoImage.colors[d.admin], dx, dy, 500, 5);
 							for (int r = 0; r < 4; r++) {
 								// A -1 link marks a wall on that side and is drawn as a
 								// half-transparent white edge.
@@ -97,10 +96,9 @@ namespace MapScene
 						if (d.admin > 0 && d.dominion > -1) {
 							int mx = d.id % 10000 / 100;
 							int my = d.id % 10000 % 100;
-							int ad = d.admin;
 							int dx = my * 5;
 							int dy = mx * 5;
-							DrawBox(_imageBase, _autoImage.colors[ad], dx, dy, 500, 5);
+							DrawBox(_imageBase, _autoImage.colors[d.admin], dx, dy, 500, 5);
 							for (int r = 0; r < 4; r++) {
 								if (d.link[r] == -1) {
 									DrawLine(_imageBase, dx, dy, r, 500, 5);
@@ -117,7 +115,7 @@ namespace MapScene
 		{
 			for (int i = 0; i < n * n; i++) {
 				int nm = x + i % n + (y + i / n) * ln;
-				p[nm] = new Color32(co.r, co.g, co.b, co.a);
+				p[nm] = co;
 			}
 		}
 		/// <summary>
